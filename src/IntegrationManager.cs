@@ -157,6 +157,7 @@ public class IntegrationManager : MonoBehaviour
 
 		if (hasInappPurchases == true)
 				{
+				UM_InAppPurchaseManager.Client.OnBillingConnectFinishedAction += OnConnectFinished;
 				UM_InAppPurchaseManager.Client.Connect ();
 				UM_InAppPurchaseManager.Client.OnPurchaseFinished += OnPurchaseFlowFinishedAction;
 				}
@@ -176,6 +177,7 @@ public class IntegrationManager : MonoBehaviour
 				Chartboost.didCacheRewardedVideo += didCacheRewardedVideo;
 				Chartboost.shouldDisplayRewardedVideo += shouldDisplayRewardedVideo;
 				Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+				Chartboost.didDisplayRewardedVideo += didDisplayRewardedVideo;
 				}
 		
 #endregion
@@ -473,6 +475,7 @@ public GameObject AwardPanel;
 				};
 			
 			HZIncentivizedAd.SetDisplayListener ( listener );
+			HZIncentivizedAd.Show ();
 			}
 		
 		else 
@@ -518,6 +521,7 @@ public GameObject AwardPanel;
 			};
 
 			HZIncentivizedAd.SetDisplayListener ( listener );
+			HZIncentivizedAd.Show ();
 		}
 		else 
 
@@ -999,7 +1003,6 @@ public NotificationManager[] notificationmanager;
 		_value = valueOfReward;
 		_reward = typeOfReward;
 
-				Chartboost.showRewardedVideo (CBLocation.Default);
 				Chartboost.showRewardedVideo (CBLocation.Default);
 		}
 	

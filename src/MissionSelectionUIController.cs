@@ -92,7 +92,7 @@ public class MissionSelectionUIController : MonoBehaviour {
 		if(missionNumber > Singleton<GameController>.Instance.getUnlockedMissions() )
 			return;
 
-		Singleton<GameController>.Instance.SelectedMission = missionNumber;
+		Singleton<GameController>.Instance.SelectedLevel = missionNumber;
 
 		StartCoroutine (waitforSound (2));
 	}

@@ -146,7 +146,7 @@ public class SceneController : MonoBehaviour {
 
 		// Each water-particle hit adds 0.02 %, so 100 % takes 5000 hits. Once past a threshold,
 		// Reduce runs on every later hit, not just once.
-		rescued = rescued + 0.02f; 
+		rescued = (float)System.Math.Round (rescued + 0.02, 2); 
 
 
 		
