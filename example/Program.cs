@@ -11,19 +11,19 @@ public static class Program {
 
 	public static void Main () {
 		Start ();
+		Host.Run (0.02f);
 		string line;
 		while (!Host.quit && (line = Console.ReadLine ()) != null) {
 			Command (line);
 		}
 	}
 
-	// Registers the scenes under the names the game loads, loads the main menu and runs its first frame.
+	// Registers the scenes under the names the game loads and loads the main menu.
 	public static void Start () {
 		Host.AddScene ("MainMenu", MainMenu);
 		Host.AddScene ("MissionSelection", MissionSelection);
 		Host.AddScene ("LevelSelection", Round);
 		Application.LoadLevel ("MainMenu");
-		Host.Run (0.02f);
 	}
 
 	public static void Command (string line) {

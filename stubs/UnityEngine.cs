@@ -299,7 +299,7 @@ namespace UnityEngine {
 		}
 
 		public override string ToString () {
-			return string.Format (CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
+			return string.Format (CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x + 0f, y + 0f, z + 0f);
 		}
 	}
 
