@@ -32,12 +32,13 @@ public static class Program {
 			return;
 		}
 		GameObject target = words.Length > 1 ? GameObject.Find (words [1]) : null;
+		KeyCode key;
 		if ((words [0] == "click" || words [0] == "hit") && target == null) {
 			Console.WriteLine ("No active object is named " + (words.Length > 1 ? words [1] : "so"));
 		} else if (words [0] == "click" && words.Length > 2) {
 			target.SendMessage (words [2], words.Length > 3 ? Value (words [3]) : null);
-		} else if (words [0] == "key" && words.Length > 1) {
-			Host.Press ((KeyCode)Enum.Parse (typeof (KeyCode), words [1], true));
+		} else if (words [0] == "key" && words.Length > 1 && Enum.TryParse (words [1], true, out key)) {
+			Host.Press (key);
 		} else if (words [0] == "mouse" && words.Length > 2) {
 			Host.Mouse (float.Parse (words [1], CultureInfo.InvariantCulture), float.Parse (words [2], CultureInfo.InvariantCulture));
 		} else if (words [0] == "wait" && words.Length > 1) {

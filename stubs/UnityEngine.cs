@@ -112,8 +112,6 @@ namespace UnityEngine {
 
 		public Transform transform { get; private set; }
 
-		public bool activeSelf { get { return active; } }
-
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		// In the loaded scene: not destroyed, and not a prefab kept out of it.
@@ -434,20 +432,16 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying;
 
 		public void Play () {
-			isPlaying = true;
 			Debug.Log (gameObject.name + " plays " + clip?.name + (loop ? " (looped)" : ""));
 		}
 
 		public void Pause () {
-			isPlaying = false;
 			Debug.Log (gameObject.name + " pauses " + clip?.name);
 		}
 
 		public void Stop () {
-			isPlaying = false;
 			Debug.Log (gameObject.name + " stops " + clip?.name);
 		}
 
