@@ -288,7 +288,11 @@ public GameObject AwardPanel;
 		{
 		string gameId = null;
 		
+#if UNITY_IOS
+		gameId = UnityAds_iOSID;
+#else
 		gameId = UnityAds_AndroidID;
+#endif
 		
 		if (string.IsNullOrEmpty(gameId))
 			{
@@ -375,7 +379,7 @@ public GameObject AwardPanel;
 				if (_reward == "CoinsReward") {
 					AwardPanel.SetActive (true);
 					int currentCoins = PlayerPrefs.GetInt ("TotalCoins", 0);
-					PlayerPrefs.SetInt ("TotalCoins", currentCoins + 50);
+					PlayerPrefs.SetInt ("TotalCoins", currentCoins + _value);
 					refStoreUi.UpdateUI ();
 				}
 
@@ -467,7 +471,7 @@ public GameObject AwardPanel;
 						{
 						AwardPanel.SetActive (true);
 							int currentCoins = PlayerPrefs.GetInt ("TotalCoins", 0);
-							PlayerPrefs.SetInt ("TotalCoins", currentCoins + 50);
+							PlayerPrefs.SetInt ("TotalCoins", currentCoins + valueOfReward);
 							refStoreUi.UpdateUI ();
 
 						}
@@ -1041,7 +1045,7 @@ public NotificationManager[] notificationmanager;
 					{
 					AwardPanel.SetActive(true);
 					int currentCoins = PlayerPrefs.GetInt("TotalCoins", 0);
-					PlayerPrefs.SetInt("TotalCoins", currentCoins + 50);
+					PlayerPrefs.SetInt("TotalCoins", currentCoins + _value);
 					refStoreUi.UpdateUI();
 
 					}

@@ -124,10 +124,9 @@ public class MainMenuUiController : MonoBehaviour {
 	
 	public void CrossPressed(){
 		
-		if(PlayerPrefs.GetInt("AddsBought") == 1){
-			return;
+		if(PlayerPrefs.GetInt("AddsBought") != 1){
+			IntegrationManager.Instance.SpecialAdsCalling ();
 		}
-		IntegrationManager.Instance.SpecialAdsCalling ();
 
 		Singleton<GameController>.Instance.soundController.PlayButtonClick ();
 		

@@ -141,7 +141,7 @@ public class SceneController : MonoBehaviour {
 
 	public void incrementRescued () {
 
-        if (isGameCompleted)
+        if (isGameCompleted || isGameOver)
             return;
 
 		// Each water-particle hit adds 0.02 %, so 100 % takes 5000 hits. Once past a threshold,

@@ -43,6 +43,8 @@ public class RoundTests {
 		Assert.Equal (" 00:00", Game.Text ("Time"));
 		Assert.True (Game.Shown ("GameOver(Clone)"));
 		Assert.Equal (1, Game.Count (printed, "event hit: LevelStatus, Failed, , 1"));
+		Assert.DoesNotContain ("Completed", Game.Run ("hit Fire Water 5000"));
+		Assert.False (Game.Shown ("LevelComplete(Clone)"));
 	}
 
 	[Fact]

@@ -36,16 +36,24 @@ public class ServiceTests {
 		Game.Run ("click MyPopup PopUpAction", "click Menu WatchVideo");
 		Assert.Equal ("Video Failed", Game.Text ("Title"));
 		Assert.Equal (50, PlayerPrefs.GetInt ("TotalCoins"));
+		Advertisement.nextResult = ShowResult.Finished;
+		IntegrationManager.Instance.ShowUnityAds_RewardedVideo ("CoinsReward", 30);
+		Assert.Equal (80, PlayerPrefs.GetInt ("TotalCoins"));
 	}
 
 	[Fact]
 	public void HeyzapAndChartboostRewardedVideosPayOnce () {
 		Game.Start ();
 		Assert.Contains ("Get your reward", Game.Run ("click IntegrationManager ShowHeyzApp_RewardsVideo", "show"));
+		Game.Run ("click IntegrationManager HeyzappFetch");
+		IntegrationManager.Instance.ShowHeyzApp_RewardsVideo ("CoinsReward", 20);
+		Assert.Equal (20, PlayerPrefs.GetInt ("TotalCoins"));
 		Game.Start (manager => manager.hasHeyzappAds = manager.hasUnityAds = false);
 		Assert.Contains ("didDisplayRewardedVideo: Default", Game.Run ("click Menu WatchVideo"));
 		Assert.Equal (50, PlayerPrefs.GetInt ("TotalCoins"));
 		Assert.True (Game.Shown ("AwardPanel"));
+		IntegrationManager.Instance.ShowChartBoost_RewardedVideo ("CoinsReward", 30);
+		Assert.Equal (80, PlayerPrefs.GetInt ("TotalCoins"));
 	}
 
 	[Fact]
@@ -55,7 +63,7 @@ public class ServiceTests {
 		Assert.False (Game.Shown ("RemoveAds"));
 		string printed = Game.Run ("click Menu CrossPressed", "click Menu settingPressed", "click Menu storePressed", "click IntegrationManager SpecialAdsCalling", "click IntegrationManager ShowUnity_SkipableVideo");
 		Assert.DoesNotContain ("shows", printed);
-		Assert.False (Game.Shown ("ExitUI"));
+		Assert.True (Game.Shown ("ExitUI"));
 	}
 
 	[Fact]
