@@ -766,9 +766,7 @@ public string AnalyticsID = string.Empty;
 
 	public string getLocalizePrice(string ProductID)
 		{
-		string LocalizePrice = string.Empty;
-		LocalizePrice = AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails(ProductID).LocalizedPrice;
-		return LocalizePrice;
+		return AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails(ProductID).LocalizedPrice;
 		}
 
 		
